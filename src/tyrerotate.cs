@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class tyrerotate : MonoBehaviour
+
+{
+
+	GameObject[] tyre;
+	// Use this for initialization
+	void Start ()
+	{
+
+		tyre = GameObject.FindGameObjectsWithTag ("tyre");
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+
+		// Tyres are found once in Start, so tyres tagged later are not spun.
+		foreach (GameObject myBut in tyre)
+
+		{
+			// Tyres spin at 150 degrees per second while tyrestop is true, and stand still
+			// otherwise.
+			if (wpobstacle.tyrestop)
+			{
+				myBut.transform.Rotate (0, 0, 6 * 25 * Time.deltaTime);
+				
+				
+			}
+
+			else
+			{
+
+				myBut.transform.Rotate (0, 0, 0);
+				
+			}
+		}
+	}
+
+}
