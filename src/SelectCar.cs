@@ -176,6 +176,7 @@ public class SelectCar : MonoBehaviour
 
 			// Loading reads levelName, so it must be set before the Loading scene is loaded.
 			Loading.levelName = "world1";
+			selectedBikeData.selectedbike = "truck" + (cartHorseIndex + 1);
 			
 			Application.LoadLevel ("Loading");
 			print ("ppppppppppppppppppppppp");

@@ -12,7 +12,9 @@ public class gear : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-
+		if (Input.GetMouseButtonDown (0)) {
+			MovementControl (Input.mousePosition);
+		}
 	}
 
     void MovementControl(Vector2 position) {
