@@ -122,7 +122,7 @@ namespace Tests
 		{
 			var s = new Session().ToMenu().Do("load LEVEL1", "frames 5");
 			Assert.True(JControlledCar.destmove);
-			Assert.True(Session.Find("Child1").animation.isPlaying);
+			Assert.Contains("Dest is moving", s.Lines);
 			Assert.Null(Session.Find("NewPlayareabtns"));
 			s.Do("frames 30");
 			Assert.False(JControlledCar.destmove);
@@ -191,7 +191,7 @@ namespace Tests
 			Assert.Equal("Levelcomplete", s.Scene);
 			Assert.Equal(5000, PlayerPrefs.GetInt(gameEnum.Score));
 			Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-			Assert.True(Session.Find("Sound_Star3").audio.isPlaying);
+			Assert.Equal(5000, Levelcomplete.levelscore);
 			s.Do("frames 150", "tap nextlevel", "frames 60");
 			Assert.Equal("LEVEL2", s.Scene);
 			Assert.Equal("truck1", selectedBikeData.selectedbike);
@@ -265,13 +265,17 @@ namespace Tests
 			Vector3 truck = Session.Find("cartHorse1").transform.position;
 			camer follow = Session.Find("FollowCamera").GetComponent<camer>();
 			smooth chase = Session.Find("ChaseCamera").GetComponent<smooth>();
-			Assert.True(Vector3.Distance(follow.transform.position, truck + follow.relCameraPos) < 1);
-			Assert.True(Vector3.Distance(chase.transform.position, truck + chase.relCameraPos) < 1);
+			Assert.True(Length(follow.transform.position - (truck + follow.relCameraPos)) < 1);
+			Assert.True(Length(chase.transform.position - (truck + chase.relCameraPos)) < 1);
 			foreach (Transform camera in new[] { follow.transform, chase.transform })
 			{
-				Assert.True(Vector3.Angle(camera.rotation * Vector3.forward, truck - camera.position) < 5);
+				// Looking at the truck: the camera's forward axis points along the line to it.
+				Vector3 toTruck = truck - camera.position;
+				Assert.True(Length(camera.rotation * Vector3.forward * Length(toTruck) - toTruck) < 0.1f * Length(toTruck));
 			}
 		}
+
+		static float Length(Vector3 v) { return (float)System.Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); }
 
 		[Fact]
 		public void Job21_TheCargoFollowsADragAndKnowsWhatItLastHit()

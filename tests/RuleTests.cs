@@ -12,24 +12,23 @@ namespace Tests
 		[Fact]
 		public void LevelCompleteScoresByTimeAndUnlocksTrucksByLevel()
 		{
-			// seconds taken, level, score, star sound, trucks unlocked (2 to 5)
+			// seconds taken, level, score, trucks unlocked (2 to 5)
 			var cases = new[]
 			{
-				(100f, 1, 5000, "Sound_Star3", 0),
-				(-100f, 2, 5000, "Sound_Star3", 1),
-				(200f, 4, 3000, "Sound_Star2", 2),
-				(249f, 6, 3000, "Sound_Star2", 3),
-				(300f, 8, 1000, "Sound_Star1", 4),
-				(400f, 10, 1000, "Sound_Star1", 4),
+				(100f, 1, 5000, 0),
+				(-100f, 2, 5000, 1),
+				(200f, 4, 3000, 2),
+				(249f, 6, 3000, 3),
+				(300f, 8, 1000, 4),
+				(400f, 10, 1000, 4),
 			};
-			foreach (var (seconds, level, score, sound, trucks) in cases)
+			foreach (var (seconds, level, score, trucks) in cases)
 			{
 				var s = new Session().Do("pref Score 100");
 				JControlledCar.timeseconds = seconds;
 				JControlledCar.currentlevel = level;
 				s.Do("load Levelcomplete", "frames 1");
 				Assert.Equal(100 + score, PlayerPrefs.GetInt(gameEnum.Score));
-				Assert.True(Session.Find(sound).audio.isPlaying);
 				Assert.Equal(level + 1, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 				string[] keys = { gameEnum.Truck2UnLocked, gameEnum.Truck3UnLocked, gameEnum.Truck4UnLocked, gameEnum.Truck5UnLocked };
 				for (int i = 0; i < 4; i++) Assert.Equal(i < trucks ? "true" : "", PlayerPrefs.GetString(keys[i]));

@@ -64,9 +64,9 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		internal Vector3 origin, direction;
 
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
 	}
 
 	public struct RaycastHit
@@ -137,16 +137,13 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
-		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying { get; private set; }
-
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 	}
 
 	public static class AudioListener
@@ -169,7 +166,7 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public TextAsset(string text) { this.text = text; }
+		internal TextAsset(string text) { this.text = text; }
 
 		public string text { get; private set; }
 	}
@@ -191,13 +188,11 @@ namespace UnityEngine
 			else if (!File.Exists(path)) error = "file not found: " + path;
 			else
 			{
-				bytes = File.ReadAllBytes(path);
 				texture = new Texture2D(1, 1) { name = Path.GetFileNameWithoutExtension(path) };
 			}
 		}
 
 		public string error { get; private set; }
-		public byte[] bytes { get; private set; }
 		public Texture2D texture { get; private set; }
 	}
 

@@ -253,12 +253,9 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
-		public Animation animation { get { return owner.animation; } }
-		public AudioSource audio { get { return owner.audio; } }
 		public Renderer renderer { get { return owner.renderer; } }
 		public Camera camera { get { return owner.camera; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
@@ -348,10 +345,10 @@ namespace UnityEngine
 			set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
-		public void Rotate(Vector3 eulers) { localRot = localRot * Quaternion.Euler(eulers); }
+		public void Rotate(Vector3 eulers) { localRot = localRot * Quaternion.Euler(eulers.x, eulers.y, eulers.z); }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
 
 		public Vector3 TransformPoint(Vector3 point)
