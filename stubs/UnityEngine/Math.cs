@@ -211,8 +211,6 @@ namespace UnityEngine
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 		}
 
-		public bool Contains(Vector3 point) { return Contains((Vector2)point); }
-
 		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, width, height); }
 	}
 

@@ -33,15 +33,13 @@ namespace UnityEngine
 		{
 			if (IsNull(obj)) return;
 			if (obj is GameObject) ((GameObject)obj).DestroyTree();
-			else if (obj is Component) ((Component)obj).gameObject.Remove((Component)obj);
-			else obj.destroyed = true;
+			else ((Component)obj).gameObject.Remove((Component)obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
-			if (IsNull(go)) return;
-			Transform root = go.transform;
+			if (IsNull(target)) return;
+			Transform root = ((GameObject)target).transform;
 			while (root.parent != null) root = root.parent;
 			root.gameObject.keep = true;
 		}
@@ -53,7 +51,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			GameObject source = (GameObject)original;
 			var map = new Dictionary<object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = CloneTree(source, null, map);
 			copy.name = source.name + "(Clone)";
@@ -62,7 +60,7 @@ namespace UnityEngine
 				if (clone is Component && !(clone is Transform)) Remap((Component)clone, map);
 			}
 			Player.WakeAll();
-			return map[original];
+			return copy;
 		}
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<object, Object> map)
