@@ -50,11 +50,14 @@ public class JControlledCar : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
+		// While the level is not running the rear wheels get no drive.
 		if (!started || gamepause) {
+			rearLeft.motorTorque = 0;
+			rearRight.motorTorque = 0;
 			return;
 		}
-		// Forward while the gear stick is down (swipegear), backward once it is swiped up.
-		float torque = multitouch.accelG ? (swipe1.swipegear ? maxTorque : -maxTorque) : 0;
+		// Forward while the gear stick is down (swipegear), backward once it is swiped up; none before the controls show.
+		float torque = multitouch.accelG && !destmove ? (swipe1.swipegear ? maxTorque : -maxTorque) : 0;
 		rearLeft.motorTorque = torque;
 		rearRight.motorTorque = torque;
 		float brake = (multitouch.deAccelG || swipe1.park) ? maxBrake : 0;

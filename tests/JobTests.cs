@@ -177,8 +177,9 @@ namespace Tests
 		{
 			var s = new Session().ToLevel().Do("frames 3950");
 			Assert.True(JControlledCar.started);
-			s.Do("frames 60");
+			s.Do("hold drive 60");
 			Assert.False(JControlledCar.started);
+			Assert.Equal(0, Session.Wheel("RL").motorTorque);
 			Assert.NotNull(Session.Find("popups1"));
 			Assert.Contains("Unittyy Running ADActionslevelfail", s.Lines);
 			Assert.Contains("can load Promo Img", s.Lines);
