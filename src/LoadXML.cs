@@ -5,7 +5,7 @@ using System.Xml;
 
 /// <summary>
 /// Reads the game's ads and links config, Resources/LoadXML.xml, into the statics that gameConfigs, WebViewTest,
-/// GSConfig and ImageLoaderDaldalor read. Each page of the config lists the actions runActions runs on it.
+/// GSConfig and the promo screen read. Each page of the config lists the actions runActions runs on it.
 /// </summary>
 public class LoadXML : MonoBehaviour {
 	public const string MENU_page = "menu";

@@ -255,7 +255,7 @@ namespace Tests
 			gameConfigs.resetAll();
 			gameConfigs.rateUs();
 			gameConfigs.promoUs();
-			Assert.Equal(3, s.Lines.Count(l => l == "Application.OpenURL(market://details?id=com.daldalor.citytransporter)"));
+			Assert.Equal(3, s.Lines.Count(l => l == "Application.OpenURL(market://details?id=" + gameConfigs.APP_ID + ")"));
 			Assert.Equal(1, s.Lines.Count(l => l == "Application.OpenURL(market://details?id=YOUR_PROMOTED_APP_ID)"));
 		}
 

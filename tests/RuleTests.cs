@@ -161,7 +161,7 @@ namespace Tests
 			s.Do("link exit?choice=rateit");
 			Assert.Null(WebViewBase.Shown);
 			s.Do("key Escape 1", "link exit?choice=com.other.game", "link exit", "link exit?choice=short");
-			Assert.Equal(new[] { "Application.OpenURL(market://details?id=com.daldalor.citytransporter)", "Application.OpenURL(market://details?id=com.other.game)" },
+			Assert.Equal(new[] { "Application.OpenURL(market://details?id=" + gameConfigs.APP_ID + ")", "Application.OpenURL(market://details?id=com.other.game)" },
 				s.Since(mark).Where(l => l.StartsWith("Application.")));
 		}
 
