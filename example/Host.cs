@@ -40,6 +40,7 @@ namespace Example
 
 		bool Dispatch(string[] w)
 		{
+			if (w[0] == "show" && w.Length > 1) { Show(string.Join(" ", w, 1, w.Length - 1)); return true; }
 			switch (w[0] + "/" + w.Length)
 			{
 				case "frames/2": Frames(Int(w[1])); return true;
@@ -52,7 +53,6 @@ namespace Example
 				case "collide/3": Contact(w[1], w[2], false); return true;
 				case "pref/3": Pref(w[1], w[2]); return true;
 				case "link/2": Link(w[1]); return true;
-				case "show/2": Show(w[1]); return true;
 			}
 			return false;
 		}
@@ -198,6 +198,10 @@ namespace Example
 			{
 				line += string.Format(", motor torque {0:F1}, brake torque {1:F1}, steer angle {2:F1}", wheel.motorTorque, wheel.brakeTorque, wheel.steerAngle);
 			}
+			Renderer renderer = go.GetComponent<Renderer>();
+			if (renderer != null) line += ", texture offset " + renderer.materials[0].GetTextureOffset("_MainTex");
+			if (go.GetComponent<Drag>() != null) line += ", ishit " + Drag.ishit;
+			if (go.GetComponent<mute>() != null) line += ", volume " + AudioListener.volume;
 			Say(line);
 		}
 	}

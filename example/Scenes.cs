@@ -167,7 +167,7 @@ namespace Example
 			newsmoothfollow follow = cam.AddComponent<newsmoothfollow>();
 			follow.myGameFont = Resources.Load("ALLSTAR4_2") as Font;
 			Obj("camview1", 0, 25, -30);
-			Gui("driver", 0, 0, 1280, 720, 5);
+			Gui("driver", 0, 0, 1280, 720, 0);
 			Obj("Playerpos", 0, 0, 0);
 			Gui("HelpPop", 0.3f, 0.5f, 500, 200, 4);
 			Gui("pausebtn", 0.9f, 0.85f, 80, 80);
