@@ -22,6 +22,7 @@ public class moveCarNow : MonoBehaviour {
 	startnow4=false;
 	startnow5=false;
 	startnow6=false;
+	startnow10=false;
 	}
 
 	
@@ -73,7 +74,7 @@ public class moveCarNow : MonoBehaviour {
 						gameObject.SetActive(false);
 						}else if(col.gameObject.name=="COLLIDER" && gameObject.name=="trigger10") 
 					{
-						startnow6=true;
+						startnow10=true;
 						gameObject.SetActive(false);
 						Debug.Log("hiiii");
 						

@@ -142,10 +142,13 @@ namespace Tests
 			s.Do("trigger trigger1 COLLIDER");
 			Assert.Null(Session.Find("trigger1"));
 			Assert.False(moveCarNow.startnow1);
+			s.Do("trigger trigger10 COLLIDER");
+			Assert.True(moveCarNow.startnow10);
+			Assert.False(moveCarNow.startnow6);
 			s.Do("trigger trigger3 COLLIDER", "trigger trigger4 COLLIDER", "trigger trigger5 COLLIDER", "trigger trigger6 COLLIDER");
 			Assert.True(moveCarNow.startnow3 && moveCarNow.startnow4 && moveCarNow.startnow5 && moveCarNow.startnow6);
 			s.Do("load LEVEL1", "frames 1");
-			Assert.False(moveCarNow.startnow3 || moveCarNow.startnow4 || moveCarNow.startnow5 || moveCarNow.startnow6);
+			Assert.False(moveCarNow.startnow3 || moveCarNow.startnow4 || moveCarNow.startnow5 || moveCarNow.startnow6 || moveCarNow.startnow10);
 		}
 
 		[Fact]
