@@ -53,7 +53,7 @@ public class ImageLoaderDaldalor : MonoBehaviour {
 	
 	
 	void Update () {
-		// A release inside the promo image opens imgLinkTo.
+		// A release inside the promo image, but not on its close button, opens imgLinkTo.
 		if (Input.GetMouseButtonUp (0)) {
 			MovementControl ((Vector2)Input.mousePosition);
 		}
@@ -63,7 +63,8 @@ public class ImageLoaderDaldalor : MonoBehaviour {
 	{
 		if (menuImg && menuImg.guiTexture)
 		{
-			if (menuImg.guiTexture.GetScreenRect().Contains(position))
+			// The close button's GUI rect, counted from the bottom as the mouse position is.
+			if (menuImg.guiTexture.GetScreenRect().Contains(position) && !new Rect(Screen.width - 110, Screen.height - 60, 50, 50).Contains(position))
 			{         		
 				Analytics.gua.sendEventHit ("pages", "MenuAdClick");
 				Application.OpenURL(LoadXML.imgLinkTo);

@@ -29,6 +29,7 @@ namespace Tests
 			Assert.Equal("Splash", s.Scene);
 			s.Do("tap 1195,685");
 			Assert.Contains("Analytics.gua.sendEventHit(pages, MenuAdClosed)", s.Lines);
+			Assert.Single(s.Lines, l => l == "Analytics.gua.sendEventHit(pages, MenuAdClick)");
 			Assert.Equal("Menu", s.Scene);
 		}
 
