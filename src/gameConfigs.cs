@@ -29,8 +29,9 @@ public class gameConfigs : MonoBehaviour
     void Awake()
     {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-        // This object and its static flags live across scenes, and mee points to the latest
-        // instance that ran Awake.
+        // This object and its static flags live across scenes, and mee points to the first
+        // instance: a copy from the scene loading again removes itself before it subscribes.
+        if (mee && mee != this) { Destroy(gameObject); return; }
         DontDestroyOnLoad(gameObject);
         mee = this;
     }

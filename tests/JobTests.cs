@@ -19,6 +19,11 @@ namespace Tests
 			Assert.Null(Session.Find("Splash"));
 			Assert.True(gameConfigs.mee);
 			Assert.NotNull(Session.Find("Services"));
+			s.Do("load Splash", "frames 3");
+			int mark = s.Lines.Length;
+			s.Do("key Escape 1");
+			Assert.Single(s.Since(mark), l => l == "unity Clicked...onEscp");
+			Assert.NotNull(WebViewBase.Shown);
 		}
 
 		[Fact]

@@ -196,7 +196,7 @@ namespace UnityEngine
 			if (transform.parent != null) transform.parent.children.Remove(transform);
 		}
 
-		void MarkDestroyed()
+		internal void MarkDestroyed()
 		{
 			destroyed = true;
 			foreach (Component c in components) c.destroyed = true;
