@@ -280,25 +280,26 @@ public class world1 : MonoBehaviour {
 		if (home.GetScreenRect().Contains(position)) {
 			Application.LoadLevel("Menu");
 		}
-		// Level 1 has no unlock check and is always playable.
-		if(level1.GetScreenRect().Contains(position))
+		// Level 1 has no unlock check and is always playable. A level button that paging has hidden
+		// takes no taps.
+		if(level1.GetScreenRect().Contains(position) && level1.gameObject.activeInHierarchy)
 		{
 			loadGame("level1");
 		}
 		// Level n loads only when the saved LevelsUnlocked value is at least n.
-		if(level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=2)
+		if(level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=2 && level2.gameObject.activeInHierarchy)
 		{
 			loadGame("level2");
 		}
-		if(level3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3)
+		if(level3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3 && level3.gameObject.activeInHierarchy)
 		{
 			loadGame("level3");
 		}
-		if(level4.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4)
+		if(level4.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4 && level4.gameObject.activeInHierarchy)
 		{
 			loadGame("level4");
 		}
-		if(level5.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5)
+		if(level5.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5 && level5.gameObject.activeInHierarchy)
 		{
 			loadGame("level5");
 		}

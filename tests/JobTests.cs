@@ -83,6 +83,9 @@ namespace Tests
 		{
 			var s = new Session().ToMenu().Do("load world1", "frames 80", "tap level2");
 			Assert.Equal("world1", s.Scene);
+			s.Do("tap Rightarrow", "tap 188,506");
+			Assert.Equal("world1", s.Scene);
+			s.Do("tap Leftarrow");
 			s.Do("tap level1", "frames 60");
 			Assert.Equal("LEVEL1", s.Scene);
 		}
