@@ -20,14 +20,14 @@ public class Drag : MonoBehaviour {
 	{
 		// Keeps the object's screen depth so dragging stays in a plane facing the camera.
 		point=Camera.main.WorldToScreenPoint(gameObject.transform.position);
-		offsetval=gameObject.transform.position-Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
+		offsetval=gameObject.transform.position-Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
 	}
 	
 	void OnMouseDrag()
 	{
 		Vector3 pos1 = new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z);
 		Vector3 worldpos =Camera.main.ScreenToWorldPoint(pos1);	
-		gameObject.transform.position=worldpos ;
+		gameObject.transform.position=worldpos+offsetval;
 	}
 	
 	void OnCollisionEnter(Collision col1){

@@ -317,8 +317,8 @@ public class Levelcomplete : MonoBehaviour {
 				levelscore=5000;
 				Sound_Star3.audio.Play();
 			}
-			// if more than 150 sec draw 2 stars
-			else  if (_totalSecs>150 && _totalSecs <250)
+			// if 150 sec or more draw 2 stars
+			else  if (_totalSecs>=150 && _totalSecs <250)
 			{
 				draw2Stars = true;
 				levelscore=3000;

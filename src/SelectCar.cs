@@ -157,9 +157,8 @@ public class SelectCar : MonoBehaviour
 
 
 
-		// GetMouseButton is true on every frame the button is held, so a held press keeps testing
-		// the screen rects and can call LoadLevel more than once.
-		if (Input.GetMouseButton (0)) {
+		// Only the frame of the press is handled, so a held press fires no button twice.
+		if (Input.GetMouseButtonDown (0)) {
 			MovementControl (Input.mousePosition);
 
 		}

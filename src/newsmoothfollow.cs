@@ -308,7 +308,7 @@ return true;
 		// true. For LEVEL3: 180 - 45.2 = 134.8, which rounds up to 135 and shows "02:15".
 		float countDown = Time.time - startTime;
 		restSeconds = countDownSeconds - countDown;
-		if (restSeconds == 60)
+		if (restSeconds <= 60 && restSeconds > 60 - Time.deltaTime)
             print("One Minute Left");
 
 		if (restSeconds <= 0)				

@@ -124,7 +124,7 @@ public class smooth : MonoBehaviour
         float countNow = Time.time - startTime;
         restSeconds = countDownSeconds - countNow;
 
-        if (restSeconds == 60)
+        if (restSeconds <= 60 && restSeconds > 60 - Time.deltaTime)
         {
             print("One Minute Left");
         }
@@ -143,7 +143,7 @@ public class smooth : MonoBehaviour
         displayMinutes = Math.Abs(roundedRestSeconds / 60);
 
         text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-        GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100f, 50f), text);
+        GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100f, 50f), text, style);
 
     }
 
