@@ -16,7 +16,7 @@ public class ImageLoaderDaldalor : MonoBehaviour {
 	/// <summary>
 	/// Shows the promo full screen, or goes straight to the menu when there is no image.
 	/// </summary>
-	void getScores () {
+	void showPromo () {
 		if (LoadXML.promoImage!=null) {	
 			menuImg = new GameObject ();			
 			menuImg.AddComponent ("GUITexture");
@@ -36,7 +36,7 @@ public class ImageLoaderDaldalor : MonoBehaviour {
 		
 	}
 	void Start () {
-		getScores ();
+		showPromo ();
 	}
 	void OnGUI () {
 		if (menuImg != null) {			 

@@ -6,11 +6,10 @@ using UnityEngine;
 /// </summary>
 internal class WebViewCallbackTest : Kogarasi.WebView.IWebViewCallback {
     public void onLoadStart(string url){
-        // For "page?id=com.a.b", x[1] is "com.a.b"; text after a second '=' is dropped.
-        string [] x=url.Split(new char[]{'='});
-        if(x.Length>1 && x[1].Length>8){
-            string n="market://details?id="+x[1];
-            Application.OpenURL (n);
+        // For "page?id=com.a.b", parts[1] is "com.a.b"; text after a second '=' is dropped.
+        string [] parts=url.Split(new char[]{'='});
+        if(parts.Length>1 && parts[1].Length>8){
+            Application.OpenURL ("market://details?id="+parts[1]);
         }
     }
     public void onLoadFinish(string url){
@@ -26,32 +25,32 @@ internal class WebViewCallbackTest : Kogarasi.WebView.IWebViewCallback {
 internal class WebViewCallbackTest2 : Kogarasi.WebView.IWebViewCallback {
     
     public void onLoadStart(string url){
-        string v=string.Empty;
-        string [] x=url.Split(new char[]{'='});
-        if(x.Length>1){
-             v=x[1];
+        string answer=string.Empty;
+        string [] parts=url.Split(new char[]{'='});
+        if(parts.Length>1){
+             answer=parts[1];
         }
         
        
-        // A URL with no '=' leaves v empty, so no branch runs.
-        if(v=="yes"){
+        // A URL with no '=' leaves answer empty, so no branch runs.
+        if(answer=="yes"){
             // The exit link is opened only when it is longer than one character.
             if(LoadXML.exitGame.Length>1){
                 Application.OpenURL (LoadXML.exitGame);
             }
             WebViewTest.mee.quietme();
         }
-        else if(v=="no"){
+        else if(answer=="no"){
             WebViewTest.mee.webview2.SetVisibility(false);
              WebViewTest.ismoreGamesShowing=false;
-        }else if(v=="rateit"){
+        }else if(answer=="rateit"){
             WebViewTest.mee.webview2.SetVisibility(false);
             WebViewTest.ismoreGamesShowing=false;
             Application.OpenURL ("market://details?id="+gameConfigs.APP_ID);
         }
-        else if(v.Length>8){
+        else if(answer.Length>8){
             
-            Application.OpenURL ("market://details?id="+v);
+            Application.OpenURL ("market://details?id="+answer);
         }
     }
     public void onLoadFinish(string url){

@@ -280,7 +280,7 @@ public void runActions(string actionn, int levelNo)
             if (Analytics.Instance) Analytics.gua.sendEventHit("pages", "Menu", null, -1);
             if (menuImg)
                 menuImg.SetActive(false);
-            using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.example.passmsg.MainActivity")) { }
+            using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.example.passmsg.MainActivity")) { }
         }
         else if (actionn == LoadXML.INGAME_page)
         {
@@ -288,8 +288,8 @@ public void runActions(string actionn, int levelNo)
             FlurryAndroid.logEvent("InGame " + 1);
             if (Analytics.Instance) Analytics.gua.sendEventHit("pages", "InGame " + 1, null, -1);
 			loadActions(LoadXML.INGAMEfs);
-			using (AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.example.passmsg.MainActivity"))
-			{ androidJavaClass2.CallStatic("hideLayout");}
+			using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.example.passmsg.MainActivity"))
+			{ mainActivity.CallStatic("hideLayout");}
             if (menuImg)
                 menuImg.SetActive(false);
         }
@@ -302,8 +302,8 @@ public void runActions(string actionn, int levelNo)
             if (menuImg)
                 menuImg.SetActive(true);
 
-            using (AndroidJavaClass androidJavaClass4 = new AndroidJavaClass("com.example.passmsg.MainActivity"))
-            { androidJavaClass4.CallStatic("hideLayout"); }
+            using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.example.passmsg.MainActivity"))
+            { mainActivity.CallStatic("hideLayout"); }
         }
         else if (actionn == LoadXML.LEVELFAIL_page)
         {
@@ -315,8 +315,8 @@ public void runActions(string actionn, int levelNo)
 			if (menuImg)
 				menuImg.SetActive (true);
 
-			using (AndroidJavaClass androidJavaClass5 = new AndroidJavaClass ("com.example.passmsg.MainActivity")) {
-				androidJavaClass5.CallStatic ("hideLayout");
+			using (AndroidJavaClass mainActivity = new AndroidJavaClass ("com.example.passmsg.MainActivity")) {
+				mainActivity.CallStatic ("hideLayout");
 			}
         }
         else

@@ -19,9 +19,9 @@ public class Loading : MonoBehaviour {
 	void Update () {		
 		// The wheel turns 100 degrees per second.
 		angle += 100 * Time.deltaTime;		
-		float f = Application.GetStreamProgressForLevel(levelName);
+		float progress = Application.GetStreamProgressForLevel(levelName);
 		// Progress never exceeds 1, so min stops at 2.
-		if(min<= f){
+		if(min<= progress){
 			min+=1;	
 		}
 		

@@ -269,11 +269,11 @@ return true;
 	void SmoothLookAt() {
     
 	// The aim point is 10 units along world +z from the truck, not along the truck's own facing.
-	Vector3 relativePos = new Vector3(Player1.position.x,Player1.position.y,Player1.position.z + 10);
+	Vector3 aimPoint = new Vector3(Player1.position.x,Player1.position.y,Player1.position.z + 10);
 	
     // Determine the target rotation.  This is the rotation if the transform looks at the target point.
-    Vector3 relativePos1 = relativePos - this.transform.position;
-    Quaternion target = Quaternion.LookRotation(relativePos1, Vector3.up);
+    Vector3 relativePos = aimPoint - this.transform.position;
+    Quaternion target = Quaternion.LookRotation(relativePos, Vector3.up);
 
     // Smoothly rotate towards the target point.
     this.transform.rotation = Quaternion.Lerp(this.transform.rotation, target, smooth1 * Time.deltaTime);

@@ -14,7 +14,7 @@ public class settingsnew : MonoBehaviour {
 	GUITexture mute;
 	GUITexture title;
 	GUITexture mgames;
-	GUITexture fb;
+	GUITexture setting;
 	GUITexture lvltext;
 	GUITexture googlePlusText;
 	GUITexture copyright;
@@ -89,9 +89,9 @@ public class settingsnew : MonoBehaviour {
 		buttoncalculations(googlePlusText.gameObject.guiTexture.pixelInset.width,googlePlusText.gameObject.guiTexture.pixelInset.height,1280,480);
 		googlePlusText.pixelInset = new Rect(0,0, Screen.width/ydashval ,Screen.width/ zval);
 		
-		fb = GameObject.Find("setting").guiTexture;
-		buttoncalculations(fb.gameObject.guiTexture.pixelInset.width,fb.gameObject.guiTexture.pixelInset.height,1280,480);
-		fb.pixelInset = new Rect(0,0, Screen.width/ ydashval ,Screen.width/ zval);
+		setting = GameObject.Find("setting").guiTexture;
+		buttoncalculations(setting.gameObject.guiTexture.pixelInset.width,setting.gameObject.guiTexture.pixelInset.height,1280,480);
+		setting.pixelInset = new Rect(0,0, Screen.width/ ydashval ,Screen.width/ zval);
 		
 		// These elements are sized straight from screen fractions, so they stretch with the
 		// screen's aspect ratio instead of keeping their art's.

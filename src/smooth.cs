@@ -78,18 +78,18 @@ public class smooth : MonoBehaviour
             transform.rotation = driverot;
         }
 
-        Vector3 a = player.position + relCameraPos;
-        Vector3 b = player.position + (Vector3.up * relCameraPosMag);
+        Vector3 standardPos = player.position + relCameraPos;
+        Vector3 abovePos = player.position + (Vector3.up * relCameraPosMag);
 
-        // Candidate positions run from the offset point a to the point b above the player, and the
-        // first one accepted becomes newPos.
+        // Candidate positions run from the offset point standardPos to abovePos above the player, and
+        // the first one accepted becomes newPos.
         Vector3[] checkPoints = new Vector3[5];
 
-        checkPoints[0] = a;
-        checkPoints[1] = Vector3.Lerp(a, b, 0.25f);
-        checkPoints[2] = Vector3.Lerp(a, b, 0.5f);
-        checkPoints[3] = Vector3.Lerp(a, b, 0.75f);
-        checkPoints[4] = b;
+        checkPoints[0] = standardPos;
+        checkPoints[1] = Vector3.Lerp(standardPos, abovePos, 0.25f);
+        checkPoints[2] = Vector3.Lerp(standardPos, abovePos, 0.5f);
+        checkPoints[3] = Vector3.Lerp(standardPos, abovePos, 0.75f);
+        checkPoints[4] = abovePos;
 
         for (int i = 0; i < checkPoints.Length; i++)
         {

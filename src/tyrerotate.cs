@@ -18,14 +18,14 @@ public class tyrerotate : MonoBehaviour
 	
 
 		// Tyres are found once in Start, so tyres tagged later are not spun.
-		foreach (GameObject myBut in tyre)
+		foreach (GameObject currentTyre in tyre)
 
 		{
 			// Tyres spin at 150 degrees per second while tyrestop is true, and stand still
 			// otherwise.
 			if (wpobstacle.tyrestop)
 			{
-				myBut.transform.Rotate (0, 0, 6 * 25 * Time.deltaTime);
+				currentTyre.transform.Rotate (0, 0, 6 * 25 * Time.deltaTime);
 				
 				
 			}
@@ -33,7 +33,7 @@ public class tyrerotate : MonoBehaviour
 			else
 			{
 
-				myBut.transform.Rotate (0, 0, 0);
+				currentTyre.transform.Rotate (0, 0, 0);
 				
 			}
 		}
