@@ -55,7 +55,7 @@ public class ImageLoaderDaldalor : MonoBehaviour {
 	void Update () {
 		// A release inside the promo image, but not on its close button, opens imgLinkTo.
 		if (Input.GetMouseButtonUp (0)) {
-			MovementControl ((Vector2)Input.mousePosition);
+			MovementControl (Input.mousePosition);
 		}
 	}
 	

@@ -193,7 +193,7 @@ public class SelectCar : MonoBehaviour
 	private float xval;
 	private void xfun(float buttonwidth,float buttonheight)
 	{
-		xval=buttonwidth/(buttonheight);
+		xval=buttonwidth/buttonheight;
 	}
 	private float xdashval;
 	private void xdashfun(float buttonwidth,float pageres,float minscreen)

@@ -17,12 +17,9 @@ public class camer : MonoBehaviour {
 	
 	
 	void  FixedUpdate (){
-		Vector3 test1 = new Vector3(18,5,-10);
-		Vector3  test2 = new Vector3(5,2,-1);
-
 		// The offset is eased a little each step toward (5,2,-1), so the camera slowly closes in
 		// from wherever relCameraPos started.
-		relCameraPos = Vector3.Lerp(relCameraPos,test2,0.5f*Time.deltaTime);
+		relCameraPos = Vector3.Lerp(relCameraPos,new Vector3(5,2,-1),0.5f*Time.deltaTime);
 		
 		// The standard position of the camera is the relative position of the camera from the player.
 		Vector3 standardPos = player.position + relCameraPos;

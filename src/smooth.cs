@@ -109,7 +109,7 @@ public class smooth : MonoBehaviour
     }
     private void SmoothLookAt()
     {
-        Vector3 relPlayerPosition = (player.position) - transform.position;
+        Vector3 relPlayerPosition = player.position - transform.position;
         Quaternion lookAtRotation = Quaternion.LookRotation(relPlayerPosition, Vector3.up);
         transform.rotation = Quaternion.Lerp(transform.rotation, lookAtRotation, smooth1 * Time.deltaTime);
     }

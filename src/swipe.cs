@@ -31,7 +31,7 @@ public class swipe : MonoBehaviour
 			if((pos1.x-pos2.x)<-80f && !isup)
 		    {
 				print ("right");
-				gear.pixelInset = new Rect(gear.pixelInset.height / 1, -gear.pixelInset.height / 1.5f, Screen.width / 10, Screen.width / 10);
+				gear.pixelInset = new Rect(gear.pixelInset.height, -gear.pixelInset.height / 1.5f, Screen.width / 10, Screen.width / 10);
 				isright = true;
 			}
 			
@@ -46,7 +46,7 @@ public class swipe : MonoBehaviour
 			if((pos1.y-pos2.y)<-80f && !isright)
 		    {
 				print ("up");
-				gear.pixelInset = new Rect(0, gear.pixelInset.height / 1, Screen.width / 10, Screen.width / 10);
+				gear.pixelInset = new Rect(0, gear.pixelInset.height, Screen.width / 10, Screen.width / 10);
 				isup = true;
 				isdown = false;
 			}

@@ -25,7 +25,7 @@ public class swipe1 : MonoBehaviour
 	{
 
 		gearset.pixelInset = new Rect (0, 0, Screen.width / 7, Screen.width / 5.5f);	// puts shift stick position
-		gear.pixelInset = new Rect (gearset.pixelInset.x, -(+gearset.pixelInset.height / 500), Screen.width / 15, Screen.width / 15);	// puts gear N
+		gear.pixelInset = new Rect (gearset.pixelInset.x, -(gearset.pixelInset.height / 500), Screen.width / 15, Screen.width / 15);	// puts gear N
 		swipegear = true;
 		park = false;
 
@@ -41,7 +41,7 @@ public class swipe1 : MonoBehaviour
 		if (pos1.x - pos2.x > 80 && !isup)
 		{
 			print ("left swipe");
-			gear.pixelInset = new Rect (-gearset.pixelInset.width / 50, -(+gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
+			gear.pixelInset = new Rect (-gearset.pixelInset.width / 50, -(gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
 			isright = false;
 			park = false;
 			
@@ -50,7 +50,7 @@ public class swipe1 : MonoBehaviour
 		if (pos1.x - pos2.x < -80 && !isup)
 		{
 			print ("right");
-			gear.pixelInset = new Rect (gearset.pixelInset.width / 2, -(+gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
+			gear.pixelInset = new Rect (gearset.pixelInset.width / 2, -(gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
 			isright = true;
 			park = true;
 
@@ -59,7 +59,7 @@ public class swipe1 : MonoBehaviour
 		if (pos1.y - pos2.y > 80 && !isright)
 		{
 			print ("down swipe");
-			gear.pixelInset = new Rect (gear.pixelInset.x, -(+gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
+			gear.pixelInset = new Rect (gear.pixelInset.x, -(gearset.pixelInset.height / 500) * 2, Screen.width / 15, Screen.width / 15);
 			
 			isdown = true;
 			isup = false;

@@ -162,12 +162,12 @@ public class world1 : MonoBehaviour {
 		// because a GUITexture's size is its transform scale times the screen size plus its
 		// pixelInset.
 		iTween.FadeTo (levelsBoard.gameObject, iTween.Hash ("alpha", 1, "time", 0, "delay", 0, "easetype", "easeOutQuint"));
-		iTween.ScaleTo (levelsBoard.gameObject, iTween.Hash ("x", 0, "y", 00, "time", 0, "delay", 0, "easetype", "easeincubic"));
+		iTween.ScaleTo (levelsBoard.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0, "delay", 0, "easetype", "easeincubic"));
 
-		// This starts 1 second after the screen opens, together with the box and buttons at line
-		// 168. The mgames button follows at 1.7 seconds.
+		// This starts 1 second after the screen opens, together with the box and buttons below.
+		// The mgames button follows at 1.7 seconds.
 		iTween.FadeTo (lvlcomtext.gameObject, iTween.Hash ("alpha", 1, "time", 0.3, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.ScaleTo (lvlcomtext.gameObject, iTween.Hash ("x", 0, "y", 00, "time", 0.3, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.ScaleTo (lvlcomtext.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.3, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(mgames.gameObject, iTween.Hash("x", _mgamespos.x, "y", _mgamespos.y, "time", 0.4, "delay", 1.7, "easetype", "easeOutQuint"));
 
 		iTween.FadeTo (level1.gameObject, iTween.Hash ("alpha", 1, "time", 0, "delay", 0, "easetype", "easeOutQuint"));
@@ -185,7 +185,7 @@ public class world1 : MonoBehaviour {
 		iTween.FadeTo (title.gameObject, iTween.Hash ("alpha", 1, "time", 1, "delay", 0.2, "easetype", "easeincubic"));
 		// Scaling the title to 0.1 adds a tenth of the screen size on top of its pixelInset.
 		// Elastic easing makes it overshoot and settle.
-		iTween.ScaleTo (title.gameObject, iTween.Hash ("x", 0.1, "y", 00.1, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
+		iTween.ScaleTo (title.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
 		// Only y is given, so x keeps its position from the scene.
 		iTween.MoveTo (title.gameObject, iTween.Hash ("y", _titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
 
