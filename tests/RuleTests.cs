@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The rules the jobs rest on, related cases grouped.</summary>
+	/// <summary>The rules that play rests on, related cases grouped.</summary>
 	public class RuleTests
 	{
 		const string NextTruck = "tap 1155,288";

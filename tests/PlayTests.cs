@@ -4,11 +4,11 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>One short test for each job of design.md section 9, played as a player would.</summary>
-	public class JobTests
+	/// <summary>One short test for each thing the player does, played as a player would.</summary>
+	public class PlayTests
 	{
 		[Fact]
-		public void Job01_StartUpShowsTheSplashUntilTheMenuAndKeepsTheServices()
+		public void StartUpShowsTheSplashUntilTheMenuAndKeepsTheServices()
 		{
 			var s = new Session().Do("frames 3");
 			Assert.Equal("scene Splash loaded", s.Lines[0]);
@@ -27,7 +27,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job02_PromoTapOpensItsLinkAndItsCloseButtonGoesToTheMenu()
+		public void PromoTapOpensItsLinkAndItsCloseButtonGoesToTheMenu()
 		{
 			var s = new Session().Do("frames 3", "tap 640,360");
 			Assert.Contains("Application.OpenURL(market://details?id=YOUR_PROMOTED_APP_ID)", s.Lines);
@@ -39,7 +39,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job03_MenuWritesFirstRunDefaultsKeepsSavedValuesAndOpensItsScreens()
+		public void MenuWritesFirstRunDefaultsKeepsSavedValuesAndOpensItsScreens()
 		{
 			var s = new Session().Do("pref Score 700").ToMenu();
 			Assert.Equal(700, PlayerPrefs.GetInt(gameEnum.Score));
@@ -55,7 +55,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job04_LoadingScreenOpensTheNextSceneAfterASecond()
+		public void LoadingScreenOpensTheNextSceneAfterASecond()
 		{
 			var s = new Session().ToMenu().Do("tap PlayBtn");
 			Assert.Equal("Loading", s.Scene);
@@ -67,7 +67,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job05_TruckSelectionShowsTheNextTruckWithItsLockAndPlaysTheTruckShown()
+		public void TruckSelectionShowsTheNextTruckWithItsLockAndPlaysTheTruckShown()
 		{
 			var s = new Session().ToMenu().Do("load TruckSelection", "frames 80", "tap 1155,288", "frames 60");
 			Assert.Equal(1, SelectCar.cartHorseIndex);
@@ -79,7 +79,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job06_LevelSelectPlaysLevelOneAndKeepsALockedLevelShut()
+		public void LevelSelectPlaysLevelOneAndKeepsALockedLevelShut()
 		{
 			var s = new Session().ToMenu().Do("load world1", "frames 80", "tap level2");
 			Assert.Equal("world1", s.Scene);
@@ -91,7 +91,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job07_LevelStartSpawnsTheChosenTruckRunsTheClockAndStepsTheCameraViews()
+		public void LevelStartSpawnsTheChosenTruckRunsTheClockAndStepsTheCameraViews()
 		{
 			var s = new Session().ToMenu();
 			selectedBikeData.selectedbike = "truck3";
@@ -110,7 +110,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job08_DriveBrakeSteerReverseAndParkSetTheWheels()
+		public void DriveBrakeSteerReverseAndParkSetTheWheels()
 		{
 			var s = new Session().ToLevel().Do("hold drive 5");
 			Assert.Equal(600, Session.Wheel("RL").motorTorque);
@@ -127,7 +127,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job09_TheCrowdWalksOffThenTheControlsShow()
+		public void TheCrowdWalksOffThenTheControlsShow()
 		{
 			var s = new Session().ToMenu().Do("load LEVEL1", "frames 5");
 			Assert.True(JControlledCar.destmove);
@@ -140,7 +140,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job10_ATriggerStartsTheObstacleCarWhoseTyresTurnUntilItStops()
+		public void ATriggerStartsTheObstacleCarWhoseTyresTurnUntilItStops()
 		{
 			var s = new Session().ToLevel().Do("trigger trigger2 COLLIDER", "frames 10");
 			Assert.True(moveCarNow.startnow2);
@@ -153,7 +153,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job11_WheelsHangAtTheirSuspensionTurnWithTheSteerAndCarryWhatHitsThem()
+		public void WheelsHangAtTheirSuspensionTurnWithTheSteerAndCarryWhatHitsThem()
 		{
 			var s = new Session().ToLevel().Do("swipe 200,200 200 0");
 			WheelCollider collider = Session.Wheel("FL");
@@ -165,7 +165,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job12_PauseFreezesTheLevelAndItsButtonsResumeOrRetry()
+		public void PauseFreezesTheLevelAndItsButtonsResumeOrRetry()
 		{
 			var s = new Session().ToLevel().Do("tap pausebtn");
 			Assert.True(JControlledCar.gamepause);
@@ -182,7 +182,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job13_TheCountdownsEndFailsTheLevel()
+		public void TheCountdownsEndFailsTheLevel()
 		{
 			var s = new Session().ToLevel().Do("frames 3950");
 			Assert.True(JControlledCar.started);
@@ -195,7 +195,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job14_TheFinishRatesTheRunSavesItAndNextPlaysTheNextLevel()
+		public void TheFinishRatesTheRunSavesItAndNextPlaysTheNextLevel()
 		{
 			var s = new Session().ToLevel().Do("trigger COLLIDER finish", "frames 2");
 			Assert.Equal("Levelcomplete", s.Scene);
@@ -208,7 +208,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job15_SettingsMuteFlipsTheSoundAndHomeGoesBack()
+		public void SettingsMuteFlipsTheSoundAndHomeGoesBack()
 		{
 			var s = new Session().ToMenu().Do("tap SettingsBtn", "frames 150", "tap mute");
 			Assert.True(mute.mute1);
@@ -221,7 +221,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job16_TheInGamePageShowsAnInterstitialAndRequestsTheNextThirtySecondsLater()
+		public void TheInGamePageShowsAnInterstitialAndRequestsTheNextThirtySecondsLater()
 		{
 			var s = new Session().ToLevel();
 			string[] shown = s.Lines.SkipWhile(l => l != "Unittyy Running ADActionsingame").ToArray();
@@ -232,7 +232,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job17_BackShowsTheExitPageWhoseLinksHideItOrQuit()
+		public void BackShowsTheExitPageWhoseLinksHideItOrQuit()
 		{
 			var s = new Session().ToMenu().Do("key Escape 1");
 			Assert.Same(Session.Find("Services").GetComponent<WebViewBehavior2>(), WebViewBase.Shown);
@@ -246,7 +246,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job18_LevelCompleteUnlocksTheAchievementsEarned()
+		public void LevelCompleteUnlocksTheAchievementsEarned()
 		{
 			var s = new Session().ToLevel().Do("trigger COLLIDER finish", "frames 60");
 			Assert.Contains("PlayGameServices.unlockAchievement(YOUR_ACHIEVEMENT_ID_1, True)", s.Lines);
@@ -254,7 +254,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job19_RateBuyAndPromoOpenTheirLinkOnce()
+		public void RateBuyAndPromoOpenTheirLinkOnce()
 		{
 			var s = new Session();
 			gameConfigs.rateUs();
@@ -269,7 +269,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job20_FollowCamerasCloseInOnTheTruckAndLookAtIt()
+		public void FollowCamerasCloseInOnTheTruckAndLookAtIt()
 		{
 			new Session().ToMenu().Do("load TruckSelection", "frames 300");
 			Vector3 truck = Session.Find("cartHorse1").transform.position;
@@ -288,7 +288,7 @@ namespace Tests
 		static float Length(Vector3 v) { return (float)System.Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); }
 
 		[Fact]
-		public void Job21_TheCargoFollowsADragAndKnowsWhatItLastHit()
+		public void TheCargoFollowsADragAndKnowsWhatItLastHit()
 		{
 			var s = new Session().ToLevel().Do("swipe cargo 50 0");
 			Assert.Equal(5, Session.Find("cargo").transform.position.x, 3);
@@ -301,7 +301,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job22_MenuModelsSpinAndTheRoadTextureScrolls()
+		public void MenuModelsSpinAndTheRoadTextureScrolls()
 		{
 			var s = new Session().ToMenu();
 			Assert.NotEqual(0, Session.Find("truckModel").transform.eulerAngles.z);
@@ -311,7 +311,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job23_TheStoresButtonGoesToTruckSelection()
+		public void TheStoresButtonGoesToTruckSelection()
 		{
 			var s = new Session().ToMenu().Do("load Store", "tap brake");
 			Assert.Equal("Loading", s.Scene);
@@ -319,7 +319,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job24_TheOtherGearKnobsFollowSwipes()
+		public void TheOtherGearKnobsFollowSwipes()
 		{
 			var s = new Session().ToLevel().Do("swipe swipeknob 0 100");
 			Assert.Equal(128, Session.Find("swipeknob").guiTexture.pixelInset.y);
@@ -329,7 +329,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job25_TestFilePrintsEveryFrame()
+		public void TestFilePrintsEveryFrame()
 		{
 			var s = new Session().ToMenu().Do("load Store");
 			int mark = s.Lines.Length;
